@@ -97,6 +97,21 @@ namespace FreeAT.Tests
             return timer;
         }
 
+        /// <summary>Answers Mono's open or save file dialog with a file name, as a user types it and presses the dialog's button.</summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            var label = dialog.Controls.Cast<Control>().First(c => c.Text == "File name:");
+            dialog.Controls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = path;
+            ((Button)dialog.AcceptButton).PerformClick();
+        }
+
+        /// <summary>Presses the dialog's button that shows this text (a MessageBox's "OK", "Cancel", ...).</summary>
+        public static void Press(Form dialog, string button) =>
+            dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+
+        /// <summary>The message of Mono's MessageBox form.</summary>
+        public static string Message(Form dialog) => Get<string>(dialog, "msgbox_text");
+
         /// <summary>All the texts a dialog shows, its title and its controls' texts.</summary>
         public static string Texts(Control control) =>
             control.Text + "\n" + string.Join("\n", control.Controls.Cast<Control>().Select(Texts));
