@@ -1009,8 +1009,7 @@ namespace FreeAT
             gbSerialPortCfg.Text = LanguageTag ? "串口设置" : "SerialPort Options";
             lblSerialName.Text = LanguageTag ? "串口号" : "SerialNum";
             lblBaudRate.Text = LanguageTag ? "波特率" : "BaudRate";
-            cboBaudRate.Items.RemoveAt(0);
-            cboBaudRate.Items.Insert(0, LanguageTag ? "自定义" : "Custom");
+            cboBaudRate.Items[0] = LanguageTag ? "自定义" : "Custom";
             lblDataBits.Text = LanguageTag ? "数据位" : "DataBits";
             lblParity.Text = LanguageTag ? "校验位" : "Parity";
             lblStopBits.Text = LanguageTag ? "停止位" : "StopBits";
