@@ -1522,6 +1522,7 @@ namespace FreeAT
                                 btnListSend.Tag = false;
                                 ListCmdSendThread.Abort();
                             });
+                            return;
                         }
                     }
                 }
@@ -1533,6 +1534,7 @@ namespace FreeAT
                         btnListSend.Tag = false;
                         ListCmdSendThread.Abort();
                     });
+                    return;
                 }
                 Thread.Sleep(1);//防止CPU被占
             }
