@@ -1521,6 +1521,7 @@ namespace FreeAT
                                 btnListSend.Tag = false;
                                 ListCmdSendThread.Abort();
                             });
+                            return;
                         }
                     }
                 }
@@ -1532,6 +1533,7 @@ namespace FreeAT
                         btnListSend.Tag = false;
                         ListCmdSendThread.Abort();
                     });
+                    return;
                 }
                 Thread.Sleep(1);//防止CPU被占
             }
