@@ -1845,6 +1845,11 @@ namespace FreeAT
         {
             MessageBox.Show(LanguageTag ? "深圳市飞思创电子科技有限公司\r\n网站：www.telvitor.example\r\n邮箱：support@telvitor.example\r\n电话：000-00000000" : "ShenZhen Telvitor Technology Ltd.\r\nWeb:www.telvitor.example\r\nEmail:support@telvitor.example\r\nTel:000-00000000",
                 LanguageTag ? "关于" : "About");
+            using (Form4 UpdataLog = new Form4(LanguageTag ? 0 : 1))
+            {
+                UpdataLog.StartPosition = FormStartPosition.CenterParent;
+                UpdataLog.ShowDialog();//弹出新的窗体
+            }
         }
         #endregion
         #region 串口发送信息

@@ -12,10 +12,14 @@ namespace FreeAT
         public static string ConfigFilePath { get; set; } = string.Empty;
 
         /// <summary>
-        /// 写入一个键值, 其它键保持不变
+        /// 写入一个键值, 其它键保持不变; 配置文件尚未加载时(启动时更新后关闭窗口)不写
         /// </summary>
         public static void ContentWrite(string section, string key, string value)
         {
+            if (ConfigFilePath == string.Empty)
+            {
+                return;
+            }
             List<string> lines = File.Exists(ConfigFilePath) ? new List<string>(File.ReadAllLines(ConfigFilePath, Encoding.UTF8)) : new List<string>();
             int sectionLine = lines.FindIndex(l => l.Trim() == "[" + section + "]");
             if (sectionLine < 0)
