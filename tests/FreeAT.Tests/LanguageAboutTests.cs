@@ -14,6 +14,8 @@ namespace FreeAT.Tests
                 Ui.Click(form, "tsmEnglish_Click");
                 Assert.Equal("Open", Ui.Get<Button>(form, "bntOpenSerialPort").Text);
                 Assert.Equal("SerialPort Options", Ui.Get<GroupBox>(form, "gbSerialPortCfg").Text);
+                var baud = Ui.Get<ComboBox>(form, "cboBaudRate");
+                Assert.Equal("115200 Custom", baud.Text + " " + baud.Items[0]);
                 string company = null, log = null;
                 Form about = null;
                 bool modal = false;
