@@ -65,9 +65,6 @@ namespace FreeAT.Tests
             return ((T[])lines.GetType().GetProperty(part).GetValue(lines))[row];
         }
 
-        public static void Set(object form, string name, object value) =>
-            form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(form, value);
-
         public static object Call(object target, string method, params object[] args) =>
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
 
