@@ -21,7 +21,7 @@ print(f"{name} -> {path}", flush=True)
 signal.signal(signal.SIGTERM, lambda *_: sys.exit(0))
 signal.signal(signal.SIGHUP, lambda *_: sys.exit(0))
 try:
-    inputs = [master, sys.stdin]
+    inputs, pending = [master, sys.stdin], b""
     while True:
         for source in select.select(inputs, [], [])[0]:
             if source is master:
@@ -29,10 +29,12 @@ try:
                 print("in:", data.hex(" ").upper(), flush=True)
                 os.write(master, data)
             else:
-                line = sys.stdin.readline()
-                if not line:
+                data = os.read(sys.stdin.fileno(), 4096)
+                if not data and not pending:
                     raise SystemExit
-                os.write(master, line.rstrip("\r\n").encode("gb2312", "replace") + b"\r\n")
+                *lines, pending = (pending + (data or b"\n")).split(b"\n")  # at the end of input the last part is a line too
+                for line in lines:
+                    os.write(master, line.rstrip(b"\r").decode(sys.stdin.encoding, "replace").encode("gb2312", "replace") + b"\r\n")
 except KeyboardInterrupt:
     pass
 finally:

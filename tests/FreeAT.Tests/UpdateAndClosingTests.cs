@@ -82,7 +82,7 @@ namespace FreeAT.Tests
             File.WriteAllText(cfg, "[BasicParm]\nLanguage=English\n[SerialPort]\nCOM=\nBaudRate=115200\nDataBits=8\nParity=None\nStopBits=1\nRTS=false\nDTR=false\n" +
                 "[RecvParm]\nRecvFormat=hex\nRecvLog=true\nRecvAutoEnter=false\nRecvFilePath=\nPauseRecv=false\n[SendParm]\nSendFormat=ascii\nSendFileUrl=\n" +
                 "SendCycleTime=1000\nSendAutoEnter=true\nCmdPanel=true\nSendText=AT+GMR\n[CmdPanelParm]\nListCfgFileUrl=" + list + "\nListCycleTimes=5\n");
-            for (int start = 0; start < 2; start++)// the second start loads what the first one saved
+            for (int start = 0; start < 2; start++)// the second start loads what the first one saved; RTS=False is written only by the save
             {
                 using (Process program = Run("mono", "FreeAT.exe", dir, 9))
                 {
@@ -90,7 +90,7 @@ namespace FreeAT.Tests
                     Assert.True(program.WaitForExit(20000));
                 }
                 string[] saved = File.ReadAllLines(cfg);
-                foreach (string value in new[] { "Language=English", "RecvFormat=hex", "SendText=AT+GMR", "ListCycleTimes=5", "ListCfgFileUrl=" + list })
+                foreach (string value in new[] { "Language=English", "RTS=False", "RecvFormat=hex", "SendText=AT+GMR", "ListCycleTimes=5", "ListCfgFileUrl=" + list })
                 {
                     Assert.Contains(value, saved);
                 }
