@@ -105,8 +105,8 @@ namespace FreeAT
                 string selfVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();//获取本程序的版本号
                 using (WebClient client = new WebClient())
                 {
-                    string str = client.DownloadString("http://wwww.obvenix.example/freecom/FreeAT.txt");//获取最新的版本号
-                    if (selfVersion.CompareTo(str) < 0)//判读是否是最新的版本
+                    Version str = new Version(client.DownloadString("http://wwww.obvenix.example/freecom/FreeAT.txt").Trim());//获取最新的版本号
+                    if (new Version(selfVersion) < str)//判读是否是最新的版本
                     {
                         DialogResult dResult;
                         if (LanguageTag)
@@ -184,7 +184,7 @@ namespace FreeAT
                         if (item.Properties["Name"].Value != null && item.Properties["Name"].Value.ToString().Contains("(COM"))
                         {
                             string com_item = item.Properties["Name"].Value.ToString();
-                            int index1 = com_item.IndexOf("COM");
+                            int index1 = com_item.IndexOf("(COM") + 1;
                             int index2 = com_item.IndexOf(")", index1);
                             com_item = com_item.Substring(index1, index2 - index1) + ":" + com_item.Substring(0, index1 - 1);
                             cboSerialNum.Items.Add(com_item);
@@ -215,6 +215,7 @@ namespace FreeAT
                         serialPort.PortName = combox;
                         serialPort.Open();
                         bntOpenSerialPort.Tag = true;
+                        bntOpenSerialPort.ImageIndex = 1;
                         bntOpenSerialPort.Text = LanguageTag ? "关闭串口" : "Close";
                     }
                     catch (Exception)
@@ -240,7 +241,7 @@ namespace FreeAT
                         {
                             string com_item = item.Properties["Name"].Value.ToString();
                             Console.WriteLine(com_item);
-                            int index1 = com_item.IndexOf("COM");
+                            int index1 = com_item.IndexOf("(COM") + 1;
                             int index2 = com_item.IndexOf(")", index1);
                         }
                     }
@@ -260,7 +261,8 @@ namespace FreeAT
             if (!File.Exists(ListCmdFilePath))
             {
                 ListCmdFilePath = Application.StartupPath + "\\Default.ini";
-                CreateListFile_Method();
+                if (!File.Exists(ListCmdFilePath))
+                    CreateListFile_Method();
             }
             try
             {
@@ -346,7 +348,9 @@ namespace FreeAT
             }
             catch (Exception )
             {
-                CreateListFile_Method();
+                ListCmdFilePath = Application.StartupPath + "\\Default.ini";
+                if (filename == ListCmdFilePath || !File.Exists(ListCmdFilePath))
+                    CreateListFile_Method();
                 BootOpenFile_Method(ListCmdFilePath);
             }
 
@@ -455,7 +459,7 @@ namespace FreeAT
                             if (item.Properties["Name"].Value != null && item.Properties["Name"].Value.ToString().Contains("(COM"))
                             {
                                 string com_item = item.Properties["Name"].Value.ToString();
-                                int index1 = com_item.IndexOf("COM");
+                                int index1 = com_item.IndexOf("(COM") + 1;
                                 int index2 = com_item.IndexOf(")", index1);
                                 com_item = com_item.Substring(index1, index2 - index1) + ":" + com_item.Substring(0, index1 - 1);
                                 cboSerialNum.Items.Add(com_item);
@@ -667,20 +671,20 @@ namespace FreeAT
                     SendSaveFilePath = oDialog.FileName;
                     txtSend.Text = (LanguageTag ? "外部数据源文件：\r\n" : "Use extern file data source:\r\n") + oDialog.FileName + "\r\n";
                     txtSend.Enabled = false;
-                    FileStream fs = new FileStream(oDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    fs.Seek(0, SeekOrigin.Begin);
-                    long FileLen = fs.Length;
-                    long ReadLen = 0;
-                    SendFileData = new byte[FileLen];
-                    while (ReadLen < fs.Length)
+                    using (FileStream fs = new FileStream(oDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
-                        byte[] buf = new byte[4096];
-                        int Len = fs.Read(buf, 0, 4096);
-                        Array.Copy(buf, 0, SendFileData, ReadLen, Len);
-                        ReadLen += Len;
+                        fs.Seek(0, SeekOrigin.Begin);
+                        long FileLen = fs.Length;
+                        long ReadLen = 0;
+                        SendFileData = new byte[FileLen];
+                        while (ReadLen < fs.Length)
+                        {
+                            byte[] buf = new byte[4096];
+                            int Len = fs.Read(buf, 0, 4096);
+                            Array.Copy(buf, 0, SendFileData, ReadLen, Len);
+                            ReadLen += Len;
+                        }
                     }
-                    fs.Close();
-                    fs.Dispose();
                 }
                 else
                 {
@@ -1683,7 +1687,7 @@ namespace FreeAT
         /// </summary>
         private void rdoSendAscii_CheckedChanged(object sender, EventArgs e)
         {
-            if (rdoSendAscii.Checked && txtSend.TextLength > 0)
+            if (rdoSendAscii.Checked && txtSend.TextLength > 0 && !chbSendFile.Checked)
             {
                 txtSend.Text = Utility.HEXAndASCII_String(txtSend.Text);
             }
@@ -1693,7 +1697,7 @@ namespace FreeAT
         /// </summary>
         private void rdoSendHex_CheckedChanged(object sender, EventArgs e)
         {
-            if (rdoSendHex.Checked && txtSend.TextLength > 0)
+            if (rdoSendHex.Checked && txtSend.TextLength > 0 && !chbSendFile.Checked)
             {
                 txtSend.Text = Utility.ASCIIToHEX_String(txtSend.Text);
             }

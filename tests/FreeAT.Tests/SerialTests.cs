@@ -196,15 +196,19 @@ namespace FreeAT.Tests
                 Ui.Click(form, "bntRestCount_Click");
                 Assert.Equal(("", "", "RX:0", "TX:0"), (recv.Text, send.Text, Ui.Get<Label>(form, "lblRecvCount").Text, tx.Text));
 
-                // job 8: a file of more than 4096 bytes reaches the device whole
+                // job 8: a file of more than 4096 bytes reaches the device whole, chosen in HEX mode
                 byte[] data = Enumerable.Range(0, 10000).Select(i => (byte)(i * 7)).ToArray();
                 File.WriteAllBytes("data.bin", data);
                 int before = device.Received.Length;
+                Ui.Get<RadioButton>(form, "rdoSendHex").Checked = true;
                 using (Ui.Answer(d => Ui.ChooseFile(d, Path.GetFullPath("data.bin"))))
                     Ui.Get<CheckBox>(form, "chbSendFile").Checked = true;
                 Ui.Click(form, "bntSend_Click");
                 Assert.True(Ui.Until(() => device.Received.Length >= before + data.Length && tx.Text == "TX:10000"));
                 Assert.Equal(data, device.Received.Skip(before));
+                // the file's name in the send box is no hex text to convert back to ASCII
+                Ui.Get<RadioButton>(form, "rdoSendAscii").Checked = true;
+                Assert.EndsWith("data.bin\r\n", send.Text);
             }
             finally
             {
@@ -275,8 +279,11 @@ namespace FreeAT.Tests
                 Ui.Get<TextBox>(form, "txtListLoopCount").Text = "2";
                 var watch = Stopwatch.StartNew();
                 Ui.Click(form, "btnListSend_Click");
+                // the window is busy (not pumping) when the last pass ends: no row goes out after it
+                Assert.True(SpinWait.SpinUntil(() => device.Text.Length >= 8, 3000));
+                Assert.InRange(watch.ElapsedMilliseconds, 600, 1500);
+                Thread.Sleep(500);
                 Assert.True(Ui.Until(() => !Convert.ToBoolean(start.Tag)));
-                Assert.InRange(watch.ElapsedMilliseconds, 800, 2000);
                 Ui.Pump(300);
                 Assert.Equal("R0R2R0R2", device.Text);
                 // loop count 0: repeats until Stop
@@ -292,6 +299,15 @@ namespace FreeAT.Tests
                 Ui.Row<Button>(form, "CmdNotes", 1).PerformClick();
                 Assert.True(Ui.Until(() => device.Text.Length == sent + 2));
                 Assert.EndsWith("R1", device.Text);
+                // loop off: one pass
+                Ui.Get<CheckBox>(form, "chkLoopCount").Checked = false;
+                sent = device.Text.Length;
+                Ui.Click(form, "btnListSend_Click");
+                Assert.True(SpinWait.SpinUntil(() => device.Text.Length >= sent + 4, 3000));
+                Thread.Sleep(500);
+                Assert.True(Ui.Until(() => !Convert.ToBoolean(start.Tag)));
+                Ui.Pump(300);
+                Assert.Equal("R0R2", device.Text.Substring(sent));
             }
             finally
             {

@@ -35,7 +35,9 @@ namespace FreeAT.Tests
         [Fact]
         public void BadConfigValueIsReplacedByDefaults()
         {
-            File.Delete(Ui.ListFile);
+            string list = Path.Combine(Path.GetTempPath(), "freeat-own-list.ini");
+            const string own = "<CmdList><Cmd Number=\"0\"><Choice>true</Choice><Text>AT</Text></Cmd></CmdList>";
+            File.WriteAllText(Ui.ListFile, own.Replace("</Text>", "</Text><Enter>false</Enter><Hex>false</Hex><Notes>n</Notes><Delay>100</Delay>"));
             File.WriteAllText(Ui.ConfigFile, "[BasicParm]\nLanguage=English\n[SerialPort]\nRTS=maybe\n");
             var form = Ui.Start(fresh: false);
             try
@@ -45,10 +47,21 @@ namespace FreeAT.Tests
                 Assert.Contains("Language=Chinese", cfg);
                 Assert.False(Ui.Get<CheckBox>(form, "chkRts").Checked);
                 Assert.Equal("打开串口", Ui.Get<Button>(form, "bntOpenSerialPort").Text);
+                Assert.Equal("AT", Ui.Row<TextBox>(form, "CmdText", 0).Text); // Default.ini is kept, not made anew
+
+                // a command list file named in FreeAT.cfg that fails to parse stays as it is; Default.ini, as it is, is loaded
+                Ui.Stop(form);
+                File.WriteAllText(list, own);
+                File.WriteAllText(Ui.ConfigFile, cfg.Replace("ListCfgFileUrl=", "ListCfgFileUrl=" + list));
+                form = Ui.Start(fresh: false);
+                Assert.Equal(own, File.ReadAllText(list));
+                Assert.Equal("Default.ini", Ui.Get<TextBox>(form, "txtListFileName").Text);
+                Assert.Equal("AT", Ui.Row<TextBox>(form, "CmdText", 0).Text);
             }
             finally
             {
                 Ui.Stop(form);
+                File.Delete(list);
             }
         }
     }
