@@ -15,19 +15,19 @@ namespace FreeAT
 
         private void InitializeComponent()
         {
-            this.txtUpdatalog = new System.Windows.Forms.RichTextBox();
+            this.txtUpdateLog = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             // 
-            // txtUpdatalog
+            // txtUpdateLog
             // 
-            this.txtUpdatalog.BackColor = System.Drawing.SystemColors.Window;
-            this.txtUpdatalog.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.txtUpdatalog.Location = new System.Drawing.Point(5, 5);
-            this.txtUpdatalog.Name = "txtUpdatalog";
-            this.txtUpdatalog.ReadOnly = true;
-            this.txtUpdatalog.Size = new System.Drawing.Size(335, 190);
-            this.txtUpdatalog.TabIndex = 0;
-            this.txtUpdatalog.Text = "";
+            this.txtUpdateLog.BackColor = System.Drawing.SystemColors.Window;
+            this.txtUpdateLog.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.txtUpdateLog.Location = new System.Drawing.Point(5, 5);
+            this.txtUpdateLog.Name = "txtUpdateLog";
+            this.txtUpdateLog.ReadOnly = true;
+            this.txtUpdateLog.Size = new System.Drawing.Size(335, 190);
+            this.txtUpdateLog.TabIndex = 0;
+            this.txtUpdateLog.Text = "";
             // 
             // Form4
             // 
@@ -35,7 +35,7 @@ namespace FreeAT
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Window;
             this.ClientSize = new System.Drawing.Size(345, 198);
-            this.Controls.Add(this.txtUpdatalog);
+            this.Controls.Add(this.txtUpdateLog);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -45,6 +45,6 @@ namespace FreeAT
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.RichTextBox txtUpdatalog;
+        private System.Windows.Forms.RichTextBox txtUpdateLog;
     }
 }

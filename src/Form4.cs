@@ -70,7 +70,7 @@ namespace FreeAT
             this.Text = verinfo[0, Language];
             // AppendText adds to the designer's empty text, so the log is shown once per load of
             // this instance.
-            txtUpdatalog.AppendText(verinfo[1, Language]);
+            txtUpdateLog.AppendText(verinfo[1, Language]);
         }
     }
 }

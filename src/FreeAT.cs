@@ -24,7 +24,7 @@ namespace FreeAT
         bool LanguageTag = true;
         int UserBaudRate = 115200;
         #region 发送指令面板组件
-        PanelWithoutAtuoScroll pnlCmdList = new PanelWithoutAtuoScroll()//发送指令框面板
+        PanelWithoutAutoScroll pnlCmdList = new PanelWithoutAutoScroll()//发送指令框面板
         {
             Size = new Size(515, 390),
             Location = new Point(3, 27),
@@ -33,7 +33,7 @@ namespace FreeAT
         /// <summary>
         /// 发送指令框面板去掉自动滚动,防止显示错位
         /// </summary>
-        class PanelWithoutAtuoScroll : Panel
+        class PanelWithoutAutoScroll : Panel
         {
             protected override Point ScrollToControl(Control activeControl)
             {
@@ -98,15 +98,15 @@ namespace FreeAT
         /// <summary>
         /// 自动更新
         /// </summary>
-        private void UpData_Method()
+        private void Update_Method()
         {
             try
             {
                 string selfVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();//获取本程序的版本号
                 using (WebClient client = new WebClient())
                 {
-                    Version str = new Version(client.DownloadString("http://wwww.obvenix.example/freecom/FreeAT.txt").Trim());//获取最新的版本号
-                    if (new Version(selfVersion) < str)//判读是否是最新的版本
+                    Version latestVersion = new Version(client.DownloadString("http://wwww.obvenix.example/freecom/FreeAT.txt").Trim());//获取最新的版本号
+                    if (new Version(selfVersion) < latestVersion)//判读是否是最新的版本
                     {
                         DialogResult dResult;
                         if (LanguageTag)
@@ -122,7 +122,7 @@ namespace FreeAT
                         {
                             try
                             {
-                                string exename = "FreeAT_" + str + ".exe";
+                                string exename = "FreeAT_" + latestVersion + ".exe";
                                 client.DownloadFile("http://wwww.obvenix.example/freecom/FreeAT.exe", exename);//下载最新版本
                                 if (LanguageTag)
                                 {
@@ -160,7 +160,7 @@ namespace FreeAT
         {
             Text = string.Format("{0}(V{1})", Application.ProductName, Application.ProductVersion.Substring(0, 5));
             //自动更新
-            UpData_Method();
+            Update_Method();
             pnlCmdParm.Controls.Add(pnlCmdList);
             Form_Interface_Init();//界面初始化
             ConfigInfoInit_Method();//读取并加载配置文件
@@ -206,13 +206,13 @@ namespace FreeAT
             if (Convert.ToBoolean(bntOpenSerialPort.Tag))
             {
                 int startIndex = cboSerialNum.Text.IndexOf(":");
-                string combox = cboSerialNum.Text.Substring(0, startIndex);
-                if (string.Compare(serialPort.PortName, combox) != 0)
+                string portName = cboSerialNum.Text.Substring(0, startIndex);
+                if (string.Compare(serialPort.PortName, portName) != 0)
                 {
-                    CloseSerialPMethod();
+                    CloseSerialPortMethod();
                     try
                     {
-                        serialPort.PortName = combox;
+                        serialPort.PortName = portName;
                         serialPort.Open();
                         bntOpenSerialPort.Tag = true;
                         bntOpenSerialPort.ImageIndex = 1;
@@ -747,14 +747,14 @@ namespace FreeAT
         /// <summary>
         /// 打开串口
         /// </summary>
-        private void OpenSerialProt_Method()
+        private void OpenSerialPort_Method()
         {
 
             try
             {
                 int startIndex = cboSerialNum.Text.IndexOf(":");//截取：前面的com
-                string combox = cboSerialNum.Text.Substring(0, startIndex);
-                serialPort.PortName = combox;
+                string portName = cboSerialNum.Text.Substring(0, startIndex);
+                serialPort.PortName = portName;
 
                 //*******************************************************************//
 
@@ -843,11 +843,11 @@ namespace FreeAT
         {
             if (Convert.ToBoolean(bntOpenSerialPort.Tag))
             {
-                CloseSerialPMethod();
+                CloseSerialPortMethod();
             }
             else
             {
-                OpenSerialProt_Method();
+                OpenSerialPort_Method();
             }
         }
         #endregion
@@ -952,15 +952,15 @@ namespace FreeAT
             {
                 return;
             }
-            byte[] x = Utility.HexOrASCIISStringToByte(command_Line.CmdText[Num].Text, command_Line.CmdHex[Num].Checked, command_Line.CmdEnter[Num].Checked);
-            if (!SerialPortSendData_Method(x, x.Length))
+            byte[] data = Utility.HexOrASCIISStringToByte(command_Line.CmdText[Num].Text, command_Line.CmdHex[Num].Checked, command_Line.CmdEnter[Num].Checked);
+            if (!SerialPortSendData_Method(data, data.Length))
             {
                 return;
             }
             if (chkRecvLog.Checked)
             {
                 //向接收区打印发送的数据
-                this.BeginInvoke(new LogTextDisplay_Delegate(LogTextDisplay_Method), LodTextPack(x, rdoSendHex.Checked,false), Color.Blue);
+                this.BeginInvoke(new LogTextDisplay_Delegate(LogTextDisplay_Method), LogTextPack(data, rdoSendHex.Checked,false), Color.Blue);
             }
         }
         /// <summary>
@@ -969,11 +969,11 @@ namespace FreeAT
         private void CmdText_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             int num = Convert.ToInt32(((TextBox)sender).Tag);
-            using (Form2 CmdNotes = new Form2(LanguageTag, 2, num, command_Line.CmdNotes[num].Text))
+            using (Form2 notesDialog = new Form2(LanguageTag, 2, num, command_Line.CmdNotes[num].Text))
             {
-                CmdNotes.TransfEvent += new TransfDelegate(ListInsertTransfEvent);
-                CmdNotes.StartPosition = FormStartPosition.CenterParent;
-                CmdNotes.ShowDialog();//弹出新的窗体
+                notesDialog.TransfEvent += new TransfDelegate(ListInsertTransfEvent);
+                notesDialog.StartPosition = FormStartPosition.CenterParent;
+                notesDialog.ShowDialog();//弹出新的窗体
             }
         }
         /// <summary>
@@ -1364,7 +1364,7 @@ namespace FreeAT
             {
                 case 0://插入行
                     {
-                        ListInser_Method(num);
+                        ListInsert_Method(num);
                     }
                     break;
                 case 1://移除行
@@ -1416,7 +1416,7 @@ namespace FreeAT
         /// <summary>
         /// 指令面板的插入行
         /// </summary>
-        private void ListInser_Method(int num)
+        private void ListInsert_Method(int num)
         {
             for (int i = Command_Line.Number - 1; i > num; i--)
             {
@@ -1446,11 +1446,11 @@ namespace FreeAT
         /// </summary>
         private void lklInsert_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using (Form2 lklInser = new Form2(LanguageTag, 0, 0, ""))
+            using (Form2 insertDialog = new Form2(LanguageTag, 0, 0, ""))
             {
-                lklInser.TransfEvent += new TransfDelegate(ListInsertTransfEvent);
-                lklInser.StartPosition = FormStartPosition.CenterParent;
-                lklInser.ShowDialog();//弹出新的窗体
+                insertDialog.TransfEvent += new TransfDelegate(ListInsertTransfEvent);
+                insertDialog.StartPosition = FormStartPosition.CenterParent;
+                insertDialog.ShowDialog();//弹出新的窗体
             }
         }
         /// <summary>
@@ -1458,11 +1458,11 @@ namespace FreeAT
         /// </summary>
         private void lklDelete_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            using (Form2 lklDelete = new Form2(LanguageTag, 1, 0, ""))
+            using (Form2 removeDialog = new Form2(LanguageTag, 1, 0, ""))
             {
-                lklDelete.TransfEvent += new TransfDelegate(ListInsertTransfEvent);
-                lklDelete.StartPosition = FormStartPosition.CenterParent;
-                lklDelete.ShowDialog();//弹出新的窗体
+                removeDialog.TransfEvent += new TransfDelegate(ListInsertTransfEvent);
+                removeDialog.StartPosition = FormStartPosition.CenterParent;
+                removeDialog.ShowDialog();//弹出新的窗体
             }
         }
         #endregion
@@ -1498,8 +1498,8 @@ namespace FreeAT
                 {
                     if (command_Line.CmdChoice[i].Checked && command_Line.CmdText[i].Text.Length != 0)
                     {
-                        byte[] x = Utility.HexOrASCIISStringToByte(command_Line.CmdText[i].Text, command_Line.CmdHex[i].Checked, command_Line.CmdEnter[i].Checked);
-                        if (!SerialPortSendData_Method(x, x.Length))
+                        byte[] data = Utility.HexOrASCIISStringToByte(command_Line.CmdText[i].Text, command_Line.CmdHex[i].Checked, command_Line.CmdEnter[i].Checked);
+                        if (!SerialPortSendData_Method(data, data.Length))
                         {
                             ListCmdSendThread.Abort();
                             return;
@@ -1507,7 +1507,7 @@ namespace FreeAT
                         if (chkRecvLog.Checked)
                         {
                             //向接收区打印发送的数据
-                            this.BeginInvoke(new LogTextDisplay_Delegate(LogTextDisplay_Method), LodTextPack(x, command_Line.CmdHex[i].Checked, false), Color.Blue);
+                            this.BeginInvoke(new LogTextDisplay_Delegate(LogTextDisplay_Method), LogTextPack(data, command_Line.CmdHex[i].Checked, false), Color.Blue);
                         }
                         Thread.Sleep(Convert.ToInt32(command_Line.CmdDelay[i].Text)); //发送延时
                     }
@@ -1717,8 +1717,8 @@ namespace FreeAT
         {
             if (!chbSendFile.Checked)
             {
-                byte[] x = Utility.HexOrASCIISStringToByte(txtSend.Text, rdoSendHex.Checked, chkWordwrap.Checked);
-                if (!SerialPortSendData_Method(x, x.Length))
+                byte[] data = Utility.HexOrASCIISStringToByte(txtSend.Text, rdoSendHex.Checked, chkWordwrap.Checked);
+                if (!SerialPortSendData_Method(data, data.Length))
                 {
                     chkTiming.Checked = false;
                     txtSendcycle.Enabled = true;
@@ -1730,7 +1730,7 @@ namespace FreeAT
                 if (chkRecvLog.Checked)
                 {
                     //向接收区打印发送的数据
-                    this.BeginInvoke(new LogTextDisplay_Delegate(LogTextDisplay_Method), LodTextPack(x, rdoSendHex.Checked, false), Color.Blue);
+                    this.BeginInvoke(new LogTextDisplay_Delegate(LogTextDisplay_Method), LogTextPack(data, rdoSendHex.Checked, false), Color.Blue);
                 }
             }
         }
@@ -1850,10 +1850,10 @@ namespace FreeAT
         {
             MessageBox.Show(LanguageTag ? "深圳市飞思创电子科技有限公司\r\n网站：www.telvitor.example\r\n邮箱：support@telvitor.example\r\n电话：000-00000000" : "ShenZhen Telvitor Technology Ltd.\r\nWeb:www.telvitor.example\r\nEmail:support@telvitor.example\r\nTel:000-00000000",
                 LanguageTag ? "关于" : "About");
-            using (Form4 UpdataLog = new Form4(LanguageTag ? 0 : 1))
+            using (Form4 updateLog = new Form4(LanguageTag ? 0 : 1))
             {
-                UpdataLog.StartPosition = FormStartPosition.CenterParent;
-                UpdataLog.ShowDialog();//弹出新的窗体
+                updateLog.StartPosition = FormStartPosition.CenterParent;
+                updateLog.ShowDialog();//弹出新的窗体
             }
         }
         #endregion
@@ -1889,7 +1889,7 @@ namespace FreeAT
         /// </summary>
         public void SerialPortError_Method()
         {
-            CloseSerialPMethod();
+            CloseSerialPortMethod();
             txtRecv.SelectionColor = Color.Red;
             txtRecv.AppendText(string.Format("\r\n[{0}] [Warn] \r\n{1} \r\n", DateTime.Now.ToString(), LanguageTag ? "打开串口失败，串口不存在、串口被其它程序占用或其它错误！" : "Failed to open the serial port.Serial interface does not exits or \r\ntoken up by other applications or other error."));
             txtRecv.SelectionStart = txtRecv.TextLength;//设置插入位置
@@ -1906,7 +1906,7 @@ namespace FreeAT
         /// <summary>
         /// 关闭串口
         /// </summary>
-        private void CloseSerialPMethod()
+        private void CloseSerialPortMethod()
         {
             if (Convert.ToBoolean(btnListSend.Tag))
             {
@@ -1987,16 +1987,16 @@ namespace FreeAT
                 this.BeginInvoke(myDelegate);
                 return;
             }
-            byte[] x = Utility.HexOrASCIISStringToByte(txtSend.Text, rdoSendHex.Checked, chkWordwrap.Checked);
+            byte[] data = Utility.HexOrASCIISStringToByte(txtSend.Text, rdoSendHex.Checked, chkWordwrap.Checked);
 
-            if (!SerialPortSendData_Method(x, x.Length))
+            if (!SerialPortSendData_Method(data, data.Length))
             {
                 return;
             }
             if (chkRecvLog.Checked)
             {
                 //向接收区打印发送的数据
-                this.BeginInvoke(new LogTextDisplay_Delegate(LogTextDisplay_Method), LodTextPack(x, rdoSendHex.Checked,false), Color.Blue);
+                this.BeginInvoke(new LogTextDisplay_Delegate(LogTextDisplay_Method), LogTextPack(data, rdoSendHex.Checked,false), Color.Blue);
             }
         }
         #region 接收区信息显示
@@ -2024,7 +2024,7 @@ namespace FreeAT
             }
         }
 
-        public string LodTextPack(byte[] data, bool hex, bool direction)
+        public string LogTextPack(byte[] data, bool hex, bool direction)
         {
             string text = string.Empty;
             if (chkRecvLog.Checked)   //如果选择日志模式
@@ -2061,7 +2061,7 @@ namespace FreeAT
         {
             RecvDataCount += length;
             lblRecvCount.Text = "RX:" + RecvDataCount.ToString();
-            LogTextDisplay_Method(LodTextPack(data, rdoRecvHex.Checked, true), chkRecvLog.Checked ? Color.Green : Color.Black);
+            LogTextDisplay_Method(LogTextPack(data, rdoRecvHex.Checked, true), chkRecvLog.Checked ? Color.Green : Color.Black);
         }
         /// <summary>
         /// 串口接收事件
@@ -2074,10 +2074,9 @@ namespace FreeAT
                 Thread.Sleep(30);//等待30ms让缓存稳定
                 if (serialPort.BytesToRead == length0 && length0 > 0)//判断30ms后是否有新数据 
                 {
-                    int N = length0;
-                    byte[] m_Bytes = new byte[N];
-                    serialPort.Read(m_Bytes, 0, N);
-                    this.BeginInvoke(new SerialPortRecvShow(SerialPortRecv_Method), m_Bytes, N);
+                    byte[] data = new byte[length0];
+                    serialPort.Read(data, 0, length0);
+                    this.BeginInvoke(new SerialPortRecvShow(SerialPortRecv_Method), data, length0);
                 }
             }
             catch (Exception)
