@@ -241,8 +241,6 @@ namespace FreeAT
                         {
                             string com_item = item.Properties["Name"].Value.ToString();
                             Console.WriteLine(com_item);
-                            int index1 = com_item.IndexOf("(COM") + 1;
-                            int index2 = com_item.IndexOf(")", index1);
                         }
                     }
 
@@ -291,8 +289,8 @@ namespace FreeAT
                     foreach (XmlNode Cmd in CmdList.ChildNodes)
                     {
                         XmlElement Item = (XmlElement)Cmd;
-                        int num = Convert.ToInt32(Item.GetAttribute("Number").ToString());
-                        command_Line.CmdChoice[num].Text = Item.GetAttribute("Number").ToString();
+                        int num = Convert.ToInt32(Item.GetAttribute("Number"));
+                        command_Line.CmdChoice[num].Text = Item.GetAttribute("Number");
                         XmlNodeList nodes = Item.ChildNodes;//得到该节点的子节点   
                         command_Line.CmdChoice[num].Checked = Convert.ToBoolean(nodes.Item(0).InnerText);
                         string SendText = nodes.Item(1).InnerText;
@@ -330,8 +328,8 @@ namespace FreeAT
                 foreach (XmlNode Cmd in CmdList.ChildNodes)
                 {
                     XmlElement Item = (XmlElement)Cmd;
-                    int num = Convert.ToInt32(Item.GetAttribute("Number").ToString());
-                    command_Line.CmdChoice[num].Text = Item.GetAttribute("Number").ToString();
+                    int num = Convert.ToInt32(Item.GetAttribute("Number"));
+                    command_Line.CmdChoice[num].Text = Item.GetAttribute("Number");
                     XmlNodeList nodes = Item.ChildNodes;//得到该节点的子节点   
                     command_Line.CmdChoice[num].Checked = Convert.ToBoolean(nodes.Item(0).InnerText);
                     string SendText = nodes.Item(1).InnerText;
@@ -858,7 +856,7 @@ namespace FreeAT
         private void CmdListInitShow_Method()
         {
 
-            for (int i = 0; i < 60; i++)
+            for (int i = 0; i < Command_Line.Number; i++)
             {
                 command_Line.CmdPane[i] = new Panel()
                 {
@@ -982,7 +980,7 @@ namespace FreeAT
         private void CmdTextHex_KeyPress(object sender, KeyPressEventArgs e)
         {
             int Num = Convert.ToInt32(((TextBox)sender).Tag);
-            if (command_Line.CmdHex[Num].Checked == true)
+            if (command_Line.CmdHex[Num].Checked)
                 e.Handled = " 0123456789ABCDEF\b".IndexOf(char.ToUpper(e.KeyChar)) < 0;
         }
         /// <summary>
@@ -1066,7 +1064,7 @@ namespace FreeAT
             {
                 btnListSend.Text = LanguageTag ? "开始发送" : "Start Send";
             }
-            for (int i = 0; i < 60; i++)
+            for (int i = 0; i < Command_Line.Number; i++)
             {
                 toolTip.SetToolTip(command_Line.CmdNotes[i], LanguageTag ? "点击发送" : "Click send");
                 toolTip.SetToolTip(command_Line.CmdText[i], LanguageTag ? "双击添加注释" : "Double click to add notes");
@@ -1079,7 +1077,7 @@ namespace FreeAT
         /// </summary>
         private void bntListFileClaer_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < 60; i++)
+            for (int i = 0; i < Command_Line.Number; i++)
             {
                 command_Line.CmdChoice[i].Checked = false;
                 command_Line.CmdText[i].Text = "";
@@ -1137,8 +1135,8 @@ namespace FreeAT
                 foreach (XmlNode Cmd in CmdList.ChildNodes)
                 {
                     XmlElement Item = (XmlElement)Cmd;
-                    int num = Convert.ToInt32(Item.GetAttribute("Number").ToString());
-                    command_Line.CmdChoice[num].Text = Item.GetAttribute("Number").ToString();
+                    int num = Convert.ToInt32(Item.GetAttribute("Number"));
+                    command_Line.CmdChoice[num].Text = Item.GetAttribute("Number");
                     XmlNodeList nodes = Item.ChildNodes;//得到该节点的子节点   
                     command_Line.CmdChoice[num].Checked = Convert.ToBoolean(nodes.Item(0).InnerText);
                     string SendText = nodes.Item(1).InnerText;
@@ -1319,14 +1317,14 @@ namespace FreeAT
         {
             if (choSelectAll.Checked)
             {
-                for (int i = 0; i < 60; i++)
+                for (int i = 0; i < Command_Line.Number; i++)
                 {
                     command_Line.CmdChoice[i].Checked = true;
                 }
             }
             else
             {
-                for (int i = 0; i < 60; i++)
+                for (int i = 0; i < Command_Line.Number; i++)
                 {
                     command_Line.CmdChoice[i].Checked = false;
                 }
@@ -1931,7 +1929,6 @@ namespace FreeAT
             int SendTotalLen = 0;
             int SendLen = 0;
             string Senddata = string.Empty;
-            Encoding encoding = Encoding.Default;
             if (chkRecvLog.Checked)
             {
                 this.LogTextDisplay_Method(string.Format("\r\n[{0}] {1} {2}->\r\n", DateTime.Now.ToString(), "# SEND", rdoSendHex.Checked ? "HEX" : "ASCII"), Color.Blue);
