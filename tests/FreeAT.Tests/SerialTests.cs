@@ -12,7 +12,7 @@ using Xunit;
 
 namespace FreeAT.Tests
 {
-    /// <summary>Serial port jobs, with stubs/serial_device.py as the far end, run in a temp folder made the current one.</summary>
+    /// <summary>Serial port tests, with stubs/serial_device.py as the far end, run in a temp folder made the current one.</summary>
     public class SerialTests : IDisposable
     {
         readonly string previous = Environment.CurrentDirectory;
@@ -90,7 +90,7 @@ namespace FreeAT.Tests
                 var recv = Ui.Get<RichTextBox>(form, "txtRecv");
                 var port = Ui.Get<dynamic>(form, "serialPort");
                 ComboBox Box(string name) => Ui.Get<ComboBox>(form, name);
-                // job 3: the list at start (FreeAT.cfg names no port) and again when it drops down
+                // the list at start (FreeAT.cfg names no port) and again when it drops down
                 // (the program keeps a space after the name: "COM3:<path> ")
                 Assert.Equal("COM3:" + com3.Target + " ", list.Text);
                 com4 = new Device("COM4");
@@ -98,7 +98,7 @@ namespace FreeAT.Tests
                 Assert.Equal(new[] { "COM3:" + com3.Target + " ", "COM4:" + com4.Target + " " }, list.Items.Cast<string>().OrderBy(s => s));
                 Assert.Equal("COM3:" + com3.Target + " ", list.Text);
 
-                // job 4: open with the chosen settings, a custom baud rate typed after the first entry
+                // open with the chosen settings, a custom baud rate typed after the first entry
                 Box("cboBaudRate").SelectedIndex = 0;
                 Box("cboBaudRate").Text = "250000";
                 Box("cboDataBits").SelectedIndex = 2;
@@ -125,11 +125,11 @@ namespace FreeAT.Tests
                 Assert.True(Ui.Until(() => com4.Text == "AT\r\n"));
                 Assert.Empty(com3.Received);
 
-                // job 18: the device ends while open: the warning and the button back to Open within about a second
+                // the device ends while open: the warning and the button back to Open within about a second
                 com4.Dispose();
                 Assert.True(Ui.Until(() => button.Text == "打开串口", 1500));
                 Assert.Contains("[Warn]", recv.Text);
-                // job 4: a port that is gone gives the red warning and the button stays Open
+                // a port that is gone gives the red warning and the button stays Open
                 recv.Clear();
                 Ui.Click(form, "BntOpenSerialPort_Click");
                 Ui.Pump(100);
@@ -155,7 +155,7 @@ namespace FreeAT.Tests
                 var send = Ui.Get<TextBox>(form, "txtSend");
                 var recv = Ui.Get<RichTextBox>(form, "txtRecv");
                 var tx = Ui.Get<Label>(form, "lblSendDataCount");
-                // job 5: ASCII with CR LF, then HEX, reach the device as exactly those bytes; TX count; echo in log mode
+                // ASCII with CR LF, then HEX, reach the device as exactly those bytes; TX count; echo in log mode
                 send.Text = "AT";
                 Ui.Click(form, "bntSend_Click");
                 Assert.True(Ui.Until(() => device.Text == "AT\r\n" && tx.Text == "TX:4"));
@@ -166,7 +166,7 @@ namespace FreeAT.Tests
                 Ui.Click(form, "bntSend_Click");
                 Assert.True(Ui.Until(() => device.Text == "AT\r\nAT\r\n" && tx.Text == "TX:8"));
 
-                // job 6: the send box converted to HEX and back; HEX mode takes only hex keys
+                // the send box converted to HEX and back; HEX mode takes only hex keys
                 Ui.Get<RadioButton>(form, "rdoSendAscii").Checked = true;
                 send.Text = "AT中文";
                 Ui.Get<RadioButton>(form, "rdoSendHex").Checked = true;
@@ -177,7 +177,7 @@ namespace FreeAT.Tests
                 Ui.Get<RadioButton>(form, "rdoSendAscii").Checked = true;
                 Assert.Equal("AT中文", send.Text);
 
-                // job 7: cycle send every 100 ms until unchecked
+                // cycle send every 100 ms until unchecked
                 send.Text = "C";
                 Ui.Get<TextBox>(form, "txtSendcycle").Text = "100";
                 var timing = Ui.Get<CheckBox>(form, "chkTiming");
@@ -190,13 +190,13 @@ namespace FreeAT.Tests
                 Ui.Pump(300);
                 Assert.Equal(cycles, device.Text.Count(c => c == 'C'));
 
-                // job 11: clear receive, clear send, reset counters
+                // clear receive, clear send, reset counters
                 Ui.Click(form, "lblRecvClear_LinkClicked");
                 Ui.Click(form, "lblSendClaer_LinkClicked");
                 Ui.Click(form, "bntRestCount_Click");
                 Assert.Equal(("", "", "RX:0", "TX:0"), (recv.Text, send.Text, Ui.Get<Label>(form, "lblRecvCount").Text, tx.Text));
 
-                // job 8: a file of more than 4096 bytes reaches the device whole, chosen in HEX mode
+                // a file of more than 4096 bytes reaches the device whole, chosen in HEX mode
                 byte[] data = Enumerable.Range(0, 10000).Select(i => (byte)(i * 7)).ToArray();
                 File.WriteAllBytes("data.bin", data);
                 int before = device.Received.Length;
@@ -226,7 +226,7 @@ namespace FreeAT.Tests
             {
                 var recv = Ui.Get<RichTextBox>(form, "txtRecv");
                 var rx = Ui.Get<Label>(form, "lblRecvCount");
-                // job 9: ASCII (GB2312) with the log header, then HEX, auto line feed, pause, RX count
+                // ASCII (GB2312) with the log header, then HEX, auto line feed, pause, RX count
                 device.Type("+CSQ: 23,99 中文");
                 Assert.True(Ui.Until(() => rx.Text == "RX:18"));
                 Assert.Matches(@"\] # RECV ASCII->\r\n\+CSQ: 23,99 中文\r\n$", recv.Text);
@@ -243,7 +243,7 @@ namespace FreeAT.Tests
                 Assert.Equal("41 42 0D 0A \r\n", recv.Text);
                 Ui.Get<CheckBox>(form, "chkPauseRecv").Checked = false;
 
-                // job 10: what is received goes to the chosen file instead of the box
+                // what is received goes to the chosen file instead of the box
                 string file = Path.GetFullPath("recv.txt");
                 using (Ui.Answer(d => Ui.ChooseFile(d, file)))
                     Ui.Get<CheckBox>(form, "chkReadFile").Checked = true;
@@ -274,7 +274,7 @@ namespace FreeAT.Tests
                     Ui.Row<CheckBox>(form, "CmdChoice", i).Checked = i != 1;
                     Ui.Row<TextBox>(form, "CmdDelay", i).Text = "200";
                 }
-                // job 13: ticked rows in order with their delays, for the loop count
+                // ticked rows in order with their delays, for the loop count
                 Ui.Get<CheckBox>(form, "chkLoopCount").Checked = true;
                 Ui.Get<TextBox>(form, "txtListLoopCount").Text = "2";
                 var watch = Stopwatch.StartNew();
