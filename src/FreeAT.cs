@@ -950,7 +950,7 @@ namespace FreeAT
             {
                 return;
             }
-            byte[] data = Utility.HexOrASCIISStringToByte(command_Line.CmdText[Num].Text, command_Line.CmdHex[Num].Checked, command_Line.CmdEnter[Num].Checked);
+            byte[] data = Utility.HexOrASCIIStringToByte(command_Line.CmdText[Num].Text, command_Line.CmdHex[Num].Checked, command_Line.CmdEnter[Num].Checked);
             if (!SerialPortSendData_Method(data, data.Length))
             {
                 return;
@@ -994,7 +994,7 @@ namespace FreeAT
             {
                 return;
             }
-            command_Line.CmdText[num].Text = item.Checked ? Utility.ASCIIToHEX_String(command_Line.CmdText[num].Text) : Utility.HEXAndASCII_String(command_Line.CmdText[num].Text);
+            command_Line.CmdText[num].Text = item.Checked ? Utility.ASCIIToHEX_String(command_Line.CmdText[num].Text) : Utility.HEXToASCII_String(command_Line.CmdText[num].Text);
         }
         #endregion
 
@@ -1496,7 +1496,7 @@ namespace FreeAT
                 {
                     if (command_Line.CmdChoice[i].Checked && command_Line.CmdText[i].Text.Length != 0)
                     {
-                        byte[] data = Utility.HexOrASCIISStringToByte(command_Line.CmdText[i].Text, command_Line.CmdHex[i].Checked, command_Line.CmdEnter[i].Checked);
+                        byte[] data = Utility.HexOrASCIIStringToByte(command_Line.CmdText[i].Text, command_Line.CmdHex[i].Checked, command_Line.CmdEnter[i].Checked);
                         if (!SerialPortSendData_Method(data, data.Length))
                         {
                             ListCmdSendThread.Abort();
@@ -1687,7 +1687,7 @@ namespace FreeAT
         {
             if (rdoSendAscii.Checked && txtSend.TextLength > 0 && !chbSendFile.Checked)
             {
-                txtSend.Text = Utility.HEXAndASCII_String(txtSend.Text);
+                txtSend.Text = Utility.HEXToASCII_String(txtSend.Text);
             }
         }
         /// <summary>
@@ -1715,7 +1715,7 @@ namespace FreeAT
         {
             if (!chbSendFile.Checked)
             {
-                byte[] data = Utility.HexOrASCIISStringToByte(txtSend.Text, rdoSendHex.Checked, chkWordwrap.Checked);
+                byte[] data = Utility.HexOrASCIIStringToByte(txtSend.Text, rdoSendHex.Checked, chkWordwrap.Checked);
                 if (!SerialPortSendData_Method(data, data.Length))
                 {
                     chkTiming.Checked = false;
@@ -1984,7 +1984,7 @@ namespace FreeAT
                 this.BeginInvoke(myDelegate);
                 return;
             }
-            byte[] data = Utility.HexOrASCIISStringToByte(txtSend.Text, rdoSendHex.Checked, chkWordwrap.Checked);
+            byte[] data = Utility.HexOrASCIIStringToByte(txtSend.Text, rdoSendHex.Checked, chkWordwrap.Checked);
 
             if (!SerialPortSendData_Method(data, data.Length))
             {
@@ -2021,13 +2021,13 @@ namespace FreeAT
             }
         }
 
-        public string LogTextPack(byte[] data, bool hex, bool direction)
+        public string LogTextPack(byte[] data, bool hex, bool received)
         {
             string text = string.Empty;
             if (chkRecvLog.Checked)   //如果选择日志模式
             {
                 text += string.Format("\r\n[{0}] {1} {2}->\r\n", DateTime.Now.ToString(),
-                   direction ? "# RECV" : "# SEND",
+                   received ? "# RECV" : "# SEND",
                    hex ? "HEX" : "ASCII");
             }
             if (hex)

@@ -13,7 +13,7 @@ namespace FreeAT
         /// <summary>
         /// 发送文本转字节: hex为十六进制文本, enter追加回车换行
         /// </summary>
-        public static byte[] HexOrASCIISStringToByte(string text, bool hex, bool enter)
+        public static byte[] HexOrASCIIStringToByte(string text, bool hex, bool enter)
         {
             List<byte> data = new List<byte>(hex ? HexToByte(text) : GB2312.GetBytes(text));
             if (enter)
@@ -40,7 +40,7 @@ namespace FreeAT
         /// <summary>
         /// 十六进制文本转字符文本
         /// </summary>
-        public static string HEXAndASCII_String(string text)
+        public static string HEXToASCII_String(string text)
         {
             return GB2312.GetString(HexToByte(text));
         }
